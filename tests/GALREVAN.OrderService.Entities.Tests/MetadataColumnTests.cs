@@ -1,6 +1,5 @@
 using System.Reflection;
 using GALREVAN.Framework.Entities.Metadata;
-using GALREVAN.OrderService.Entities;
 using GALREVAN.OrderService.Entities.Base;
 using Newtonsoft.Json;
 

@@ -1,6 +1,5 @@
 using GALREVAN.Framework.Entities;
 using GALREVAN.Framework.Entities.Metadata;
-using GALREVAN.OrderService.Entities;
 using GALREVAN.OrderService.Entities.Enums;
 
 namespace GALREVAN.OrderService.Entities.Tests;

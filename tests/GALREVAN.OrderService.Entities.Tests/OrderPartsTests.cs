@@ -1,6 +1,5 @@
 using GALREVAN.Framework.Entities.Enums;
 using GALREVAN.Framework.Entities.Metadata;
-using GALREVAN.OrderService.Entities;
 using GALREVAN.OrderService.Entities.Base;
 using GALREVAN.OrderService.Entities.Enums;
 using GALREVAN.OrderService.Entities.Interfaces;

@@ -1,6 +1,5 @@
 using System.Text.Json;
 using GALREVAN.Framework.Entities.Metadata;
-using GALREVAN.OrderService.Entities;
 using GALREVAN.OrderService.Entities.Enums;
 using GALREVAN.OrderService.Entities.Interfaces;
 
