@@ -124,7 +124,7 @@ namespace GALREVAN.OrderService.Entities
             {
                 try
                 {
-                    return (OrderStatusEnum)Status;
+                    return Enum.IsDefined((OrderStatusEnum)Status) ? (OrderStatusEnum)Status : OrderStatusEnum.Undefined;
                 }
                 catch
                 {

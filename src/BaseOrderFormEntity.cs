@@ -110,7 +110,7 @@ namespace GALREVAN.OrderService.Entities
             {
                 try
                 {
-                    return (StatusEnum)Status;
+                    return Enum.IsDefined((StatusEnum)Status) ? (StatusEnum)Status : StatusEnum.Deactivated;
                 }
                 catch
                 {

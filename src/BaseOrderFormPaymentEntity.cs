@@ -164,7 +164,7 @@ namespace GALREVAN.OrderService.Entities
             {
                 try
                 {
-                    return (PaymentStatusEnum) Status;
+                    return Enum.IsDefined((PaymentStatusEnum) Status) ? (PaymentStatusEnum) Status : PaymentStatusEnum.Undefined;
                 }
                 catch
                 {

@@ -76,7 +76,7 @@ public class OrderFormPaymentTransactionControlEntity : IIdEntity, IMetadataCont
         {
             try
             {
-                return (PaymentStatusEnum)Status;
+                return Enum.IsDefined((PaymentStatusEnum)Status) ? (PaymentStatusEnum)Status : PaymentStatusEnum.Undefined;
             }
             catch
             {

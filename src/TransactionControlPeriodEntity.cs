@@ -43,8 +43,8 @@ namespace GALREVAN.OrderService.Entities
                 try
                 {
                     // A cast from int to an enum accepts any number, so a stored value outside the
-                    // declared members comes back as that raw number.
-                    return (TransactionControlPeriodStatusEnum)Status;
+                    // declared members is checked here and reads as Undefined.
+                    return Enum.IsDefined((TransactionControlPeriodStatusEnum)Status) ? (TransactionControlPeriodStatusEnum)Status : TransactionControlPeriodStatusEnum.Undefined;
                 }
                 catch
                 {
